@@ -70,7 +70,7 @@ public class GameManage : MonoBehaviour {
 	/// </summary>
 	void Start(){
 		// Marks the first pant and shoes entries as owned on every launch.
-		PlayerPrefs.SetInt ("pant1", 1);
+		PlayerPrefs.SetInt ("pants1", 1);
 		PlayerPrefs.SetInt ("shoes1", 1);
 		Settingsmenu.SetActive (false);
 		Time.timeScale = 1;
@@ -108,6 +108,7 @@ public class GameManage : MonoBehaviour {
 				PlayerPrefs.SetInt ("EarnedCoins", 1000);
 				// Win example: 1000 earned added to 250 stored gives 1750 coins.
 				PlayerPrefs.SetInt("TotalCoins",PlayerPrefs.GetInt("TotalCoins") + PlayerPrefs.GetInt("EarnedCoins"));
+				PlayerPrefs.SetInt ("Matcheswin", PlayerPrefs.GetInt ("Matcheswin") + 1);
 				Invoke ("LevelCompletestage", 5f);
 				Debug.Log ("yes working");
 			}else{

@@ -69,7 +69,7 @@ public class RefreeAI : MonoBehaviour
 		
 	}
 	
-	void Update ()
+	protected virtual void Update ()
 	{
 		// A "matchstarted" value of 1 or 2 sets dead, so the AI block below is skipped for as long
 		// as the pref holds.
@@ -185,7 +185,7 @@ public class RefreeAI : MonoBehaviour
 		}
 	}
 	
-	IEnumerator PlayHit (float delay)
+	protected IEnumerator PlayHit (float delay)
 	{
 		yield return new WaitForSeconds (delay);
 		Vector3 origin = transform.position + Vector3.up;
