@@ -196,6 +196,7 @@ public static class Scenes
 		Prop("Chair", "chair", gm.Match).transform.position = new Vector3(1.5f, 0, 0);
 		Prop("Ladder", "Ladder", gm.Match).transform.position = new Vector3(-3, 0, 0);
 		foreach (GameObject thrown in new[] { chair, ladder }) {
+			thrown.GetComponent<BoxCollider>().center = Vector3.zero;
 			With<Rigidbody>(thrown);
 			With<throwObject>(thrown).thrust = 300;
 			thrown.transform.position = Vector3.zero;
@@ -215,6 +216,7 @@ public static class Scenes
 		body.drag = 5;
 		Box(player, new Vector3(1, 2, 1), new Vector3(0, 1, 0));
 		CharacterMovement fighter = With<CharacterMovement>(player);
+		fighter.Health = fighter.DestinationHealth = 100;
 		fighter.TeaseNames = new[] { "Tease_1", "Tease_2" };
 		fighter.particle1 = particle;
 		fighter.chair = chair;
@@ -246,6 +248,7 @@ public static class Scenes
 			Box(enemy, new Vector3(1, 2, 1), new Vector3(0, 1, 0));
 			EnemyAI ai = With<EnemyAI>(enemy);
 			ai.targetEnemy = ai.targetDestination = player.transform;
+			ai.particle = Obj("particle", enemy, false);
 			gm.Enemys[i] = enemy;
 		}
 

@@ -10,6 +10,7 @@ public class EnemyAI : RefreeAI {
 	public float Health = 100;
 	public float DestinationHealth = 100;
 	public bool enemycounterattack;
+	public GameObject particle;
 	float swingTimer;
 
 	protected override void Update ()
@@ -20,9 +21,10 @@ public class EnemyAI : RefreeAI {
 		}
 		base.Update ();
 		if (AttackEnemy && !dead && !gettingHit && Vector3.Distance (transform.position, targetEnemy.position) <= distanceToAttack) {
-			swingTimer += Time.deltaTime;
-			if (swingTimer >= attackRate) {
-				swingTimer = 0f;
+			// The first swing comes as soon as it is in reach, the next attackRate seconds later.
+			swingTimer -= Time.deltaTime;
+			if (swingTimer <= 0f) {
+				swingTimer = attackRate;
 				StartCoroutine (Swing ());
 			}
 		}
@@ -55,6 +57,14 @@ public class EnemyAI : RefreeAI {
 	public void hitenemy ()
 	{
 		AttackEnemy = true;
+	}
+
+	/// <summary>
+	/// RefreeAI's FindDestination asks for it while the attack window is open.
+	/// </summary>
+	public void particleenabled ()
+	{
+		particle.SetActive (true);
 	}
 
 	public void counterattacking ()

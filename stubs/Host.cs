@@ -301,7 +301,7 @@ namespace StandIn
 				Remove(child.gameObject);
 			go.destroyed = true;
 			objects.Remove(go);
-			foreach (Component c in go.components)
+			foreach (Component c in go.components.ToList())
 				RemoveComponent(c);
 			if (go.transform.parentT != null)
 				go.transform.parentT.children.Remove(go.transform);
