@@ -184,7 +184,8 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// Fetches file:// and http(s):// addresses at once, so it is done before the next frame.
+	/// Fetches file:// and http(s):// addresses at once, so it is done before the next frame; with
+	/// the host set offline only files can be had.
 	/// </summary>
 	public class WWW : IDisposable
 	{
@@ -202,6 +203,8 @@ namespace UnityEngine
 				Uri uri = new Uri(url);
 				if (uri.IsFile)
 					bytes = File.ReadAllBytes(uri.LocalPath);
+				else if (Host.Online == false)
+					throw new Exception("Cannot resolve destination host: the device is offline");
 				else {
 					System.Net.Http.HttpResponseMessage response = client.GetAsync(uri).Result;
 					if (!response.IsSuccessStatusCode)

@@ -14,16 +14,13 @@ static class Play
 	static StringWriter output;
 
 	/// <summary>
-	/// Offline, with the promo XML's addresses pointed at a missing local file, so no run leaves the
-	/// machine; the scene runs its first frame.
+	/// Offline, so no run leaves the machine; the scene runs its first frame.
 	/// </summary>
 	public static void Scene(string name, Action before = null)
 	{
 		Host.Reset();
 		Host.Online = false;
 		Scenes.Register();
-		PlayerPrefs.SetString(AdIDs.XML_LINK, "file:///nonexistent/promo.xml");
-		PlayerPrefs.SetString(AdIDs.BACKUP_XML_LINK, "file:///nonexistent/promo.xml");
 		before?.Invoke();
 		output = new StringWriter();
 		Console.SetOut(output);
