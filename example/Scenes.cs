@@ -329,8 +329,14 @@ public static class Scenes
 					shirt.buy = buy; shirt.select = select; shirt.selectsprite = selectsprite; shirt.selectedsprite = selectedsprite; shirt.buyselect = buyselect;
 					continue;
 				}
-				WardrobeItem ware = k == 1 ? With<PantScript>(item) : k == 2 ? With<ShoesScript>(item) : k == 3 ? With<TatooScript>(item) : k == 4 ? (WardrobeItem)With<MaskScript>(item) : With<hairstyleScript>(item);
-				ware.GetType().GetFields().First(f => f.Name.EndsWith("no")).SetValue(ware, i);
+				switch (k) {
+				case 1: With<PantScript>(item).pantno = i; break;
+				case 2: With<ShoesScript>(item).shoesno = i; break;
+				case 3: With<TatooScript>(item).tatoono = i; break;
+				case 4: With<MaskScript>(item).maskno = i; break;
+				default: With<hairstyleScript>(item).hairstyleno = i; break;
+				}
+				WardrobeItem ware = item.GetComponent<WardrobeItem>();
 				ware.buy = buy; ware.select = select; ware.selectsprite = selectsprite; ware.selectedsprite = selectedsprite; ware.buyselect = buyselect;
 			}
 		}

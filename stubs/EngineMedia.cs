@@ -14,7 +14,6 @@ namespace UnityEngine
 	public struct AnimatorStateInfo
 	{
 		public int nameHash;
-		public int fullPathHash { get { return nameHash; } }
 	}
 
 	/// <summary>

@@ -80,7 +80,7 @@ namespace UnityEngine
 			if (!was && activeInHierarchy)
 				World.Activate(this);
 			else if (was && !value)
-				World.StopCoroutines(this);
+				World.StopInactiveCoroutines();
 		}
 
 		public bool CompareTag(string t) { return tag == t; }
@@ -166,8 +166,9 @@ namespace UnityEngine
 				if (_enabled == value)
 					return;
 				_enabled = value;
-				if (value && go.activeInHierarchy && this is MonoBehaviour && ((MonoBehaviour)(object)this).awoken)
-					World.Send((MonoBehaviour)(object)this, "OnEnable", null);
+				MonoBehaviour script = this as MonoBehaviour;
+				if (value && go.activeInHierarchy && script != null && script.awoken)
+					World.Send(script, "OnEnable", null);
 			}
 		}
 
@@ -187,7 +188,6 @@ namespace UnityEngine
 
 		public void CancelInvoke(string methodName) { World.invokes.RemoveAll(p => p.owner == (object)this && p.method == methodName); }
 		public void CancelInvoke() { World.invokes.RemoveAll(p => p.owner == (object)this); }
-		public bool IsInvoking(string methodName) { return World.invokes.Any(p => p.owner == (object)this && p.method == methodName); }
 
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
@@ -205,8 +205,6 @@ namespace UnityEngine
 		{
 			return StartCoroutine((IEnumerator)World.Method(GetType(), methodName, 0).Invoke(this, null));
 		}
-
-		public void StopAllCoroutines() { World.coroutines.RemoveAll(c => c.owner == (object)this); }
 
 		public static void print(object message) { Debug.Log(message); }
 	}
@@ -275,7 +273,6 @@ namespace UnityEngine
 
 		public Vector3 TransformPoint(Vector3 p) { return position + rotation * p; }
 		public Vector3 InverseTransformPoint(Vector3 p) { return Quaternion.Inverse(rotation) * (p - position); }
-		public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
 		public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(rotation) * d; }
 		public void Translate(Vector3 translation) { position += rotation * translation; }
 

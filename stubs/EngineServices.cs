@@ -36,7 +36,6 @@ namespace UnityEngine
 		public static void SetString(string key, string value) { prefs[key] = value; }
 		public static bool HasKey(string key) { return prefs.ContainsKey(key); }
 		public static void DeleteAll() { prefs.Clear(); }
-		public static void Save() { }
 	}
 
 	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }

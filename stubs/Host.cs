@@ -229,7 +229,10 @@ namespace StandIn
 				Activate(child.gameObject);
 		}
 
-		internal static void StopCoroutines(GameObject go)
+		/// <summary>
+		/// Coroutines stop when their object is deactivated.
+		/// </summary>
+		internal static void StopInactiveCoroutines()
 		{
 			coroutines.RemoveAll(c => !c.owner.gameObject.activeInHierarchy);
 		}

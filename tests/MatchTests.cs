@@ -4,47 +4,45 @@ using Xunit;
 
 public class MatchTests
 {
-	static bool Active(GameObject go) { return go.activeInHierarchy; }
-
 	[Fact]
 	public void RumbleRunsWithTheTimingsOfTheChain()
 	{
 		Play.Scene("Menu");
 		GameManage gm = Play.Gm;
 		Play.Lines("click GameManage gameStart");
-		Assert.True(Active(gm.Loading));
+		Assert.True(Play.Active(gm.Loading));
 		Assert.Contains("banner shows", Play.Printed());
 		Play.Lines("wait 5.1");
-		Assert.False(Active(gm.Loading));
-		Assert.True(Active(gm.Walkingwrestlers[10]) && Active(gm.playerNameBoard));
+		Assert.False(Play.Active(gm.Loading));
+		Assert.True(Play.Active(gm.Walkingwrestlers[10]) && Play.Active(gm.playerNameBoard));
 		Play.Lines("wait 10");
-		Assert.True(Active(gm.ringentrywreslters[10]));
+		Assert.True(Play.Active(gm.ringentrywreslters[10]));
 		Play.Lines("wait 3");
-		Assert.True(Active(gm.Player) && Active(gm.cf));
+		Assert.True(Play.Active(gm.Player) && Play.Active(gm.cf));
 		Play.Lines("wait 3");
-		Assert.True(Active(gm.Walkingwrestlers[0]) && Active(gm.Enemy1NameBoard));
+		Assert.True(Play.Active(gm.Walkingwrestlers[0]) && Play.Active(gm.Enemy1NameBoard));
 		Play.Lines("wait 10");
-		Assert.True(Active(gm.ringentrywreslters[0]));
+		Assert.True(Play.Active(gm.ringentrywreslters[0]));
 		Play.Lines("wait 3");
-		Assert.True(Active(gm.Enemys[0]));
+		Assert.True(Play.Active(gm.Enemys[0]));
 		Assert.Equal(gm.enemyposition.transform.position, gm.Enemys[0].transform.position);
 		Assert.Equal(1, gm.rumbleno);
 		Play.Lines("wait 50");
-		Assert.True(Active(gm.TimerBoard));
+		Assert.True(Play.Active(gm.TimerBoard));
 		Assert.Equal("10", gm.TimerBoard.GetComponent<UILabel>().text);
 		Play.Lines("wait 3");
 		Assert.Equal("7", gm.TimerBoard.GetComponent<UILabel>().text);
 		Play.Lines("wait 7");
-		Assert.True(Active(gm.entryenemyUI[1]) && Active(gm.Walkingwrestlers[1]));
+		Assert.True(Play.Active(gm.entryenemyUI[1]) && Play.Active(gm.Walkingwrestlers[1]));
 		Play.Lines("wait 13");
-		Assert.True(Active(gm.Enemys[1]));
+		Assert.True(Play.Active(gm.Enemys[1]));
 		Play.Lines("wait 10");
-		Assert.False(Active(gm.entryenemyUI[1]));
+		Assert.False(Play.Active(gm.entryenemyUI[1]));
 		// Slot 3 sends the next entrant after 10 s instead of 60.
 		Play.Lines("wait 136", "wait 13");
-		Assert.True(Active(gm.Enemys[3]));
+		Assert.True(Play.Active(gm.Enemys[3]));
 		Play.Lines("wait 23");
-		Assert.True(Active(gm.Enemys[4]));
+		Assert.True(Play.Active(gm.Enemys[4]));
 	}
 
 	[Fact]
@@ -56,13 +54,13 @@ public class MatchTests
 		player.Health = 10;
 		Play.Lines("wait 0.1");
 		Assert.Equal(0, Time.timeScale);
-		Assert.True(Active(gm.HealthPopup));
+		Assert.True(Play.Active(gm.HealthPopup));
 		PlayerPrefs.SetInt("TotalCoins", 120);
 		Play.Lines("click GameManage regainHealthOk");
 		Assert.Equal(70, PlayerPrefs.GetInt("TotalCoins"));
 		Assert.Equal(100, player.Health);
 		Assert.Equal(1, Time.timeScale);
-		Assert.False(Active(gm.HealthPopup));
+		Assert.False(Play.Active(gm.HealthPopup));
 
 		// Exactly 50 is not enough: the boost offer goes to billing, which answers unpaid.
 		player.Health = 10;
@@ -73,7 +71,7 @@ public class MatchTests
 		Assert.Equal(0, Time.timeScale);
 		Play.Lines("click GameManage regainHealthCancel");
 		Assert.Equal(1, Time.timeScale);
-		Assert.False(Active(gm.HealthPopup));
+		Assert.False(Play.Active(gm.HealthPopup));
 		Assert.Equal(10, player.Health);
 	}
 
@@ -90,13 +88,13 @@ public class MatchTests
 		Play.Lines("wait 0.1");
 		Assert.Equal(1250, PlayerPrefs.GetInt("TotalCoins"));
 		Play.Lines("wait 5");
-		Assert.True(Active(gm.LevelComplete));
+		Assert.True(Play.Active(gm.LevelComplete));
 		Assert.Equal(0, Time.timeScale);
 		Assert.Equal("1", Play.Get<UILabel>("Matcheswin").text);
 
 		Play.Lines("click GameManage continuegamespecial");
-		Assert.True(Active(gm.StoreUI));
-		Assert.False(Active(gm.LevelComplete) || gm.Player.activeSelf);
+		Assert.True(Play.Active(gm.StoreUI));
+		Assert.False(Play.Active(gm.LevelComplete) || gm.Player.activeSelf);
 		Assert.Equal(0, gm.roomcount + gm.rumbleno);
 	}
 
@@ -111,12 +109,12 @@ public class MatchTests
 		Assert.Equal(300, PlayerPrefs.GetInt("TotalCoins"));
 		// Health under 15 paused the game with the refill offer first.
 		Play.Lines("click GameManage regainHealthCancel", "wait 5");
-		Assert.True(Active(gm.LevelFailed));
+		Assert.True(Play.Active(gm.LevelFailed));
 		Assert.Equal(0, Time.timeScale);
 
 		Play.Lines("click GameManage continuegame", "wait 60");
-		Assert.True(Active(gm.upgradesUI));
-		Assert.False(Active(gm.LevelFailed) || gm.Player.activeSelf || gm.Enemys[0].activeSelf || Active(gm.Walkingwrestlers[1]));
+		Assert.True(Play.Active(gm.upgradesUI));
+		Assert.False(Play.Active(gm.LevelFailed) || gm.Player.activeSelf || gm.Enemys[0].activeSelf || Play.Active(gm.Walkingwrestlers[1]));
 		Assert.Equal(100, gm.Enemys[0].GetComponent<EnemyAI>().Health);
 		Assert.Equal(0, gm.rumbleno);
 	}

@@ -4,8 +4,6 @@ using Xunit;
 
 public class MenuTests
 {
-	static bool Active(GameObject go) { return go.activeInHierarchy; }
-
 	[Fact]
 	public void TheSplashOpensTheMenuWithItsMusicAndFirstRunDefaults()
 	{
@@ -13,7 +11,7 @@ public class MenuTests
 		Play.Lines("wait 1");
 		Assert.Equal("Menu", Host.SceneName);
 		Assert.NotNull(Play.Find("OBMENOAdsManager"));
-		Assert.True(Active(Play.Gm.MainMenu) && Active(Play.Gm.MainMenuUI));
+		Assert.True(Play.Active(Play.Gm.MainMenu) && Play.Active(Play.Gm.MainMenuUI));
 		AudioSource music = Play.Gm.BGM.GetComponents<AudioSource>()[0];
 		Assert.Equal(Play.Gm.mainmenusound, music.clip);
 		Assert.True(music.isPlaying);
@@ -27,27 +25,27 @@ public class MenuTests
 	{
 		Play.Scene("Menu");
 		GameManage gm = Play.Gm;
-		Assert.False(Active(gm.Settingsmenu));
+		Assert.False(Play.Active(gm.Settingsmenu));
 		Play.Lines("click GameManage upgrades");
-		Assert.True(Active(gm.upgradesUI) && Active(gm.upgradedisplaycamera));
-		Assert.False(Active(gm.MainMenu));
+		Assert.True(Play.Active(gm.upgradesUI) && Play.Active(gm.upgradedisplaycamera));
+		Assert.False(Play.Active(gm.MainMenu));
 		Assert.Equal(gm.charactercustomsound, gm.BGM.GetComponent<AudioSource>().clip);
 		Play.Lines("click GameManage StoreEnable");
-		Assert.True(Active(gm.StoreUI));
-		Assert.False(Active(gm.upgradesUI));
+		Assert.True(Play.Active(gm.StoreUI));
+		Assert.False(Play.Active(gm.upgradesUI));
 		Play.Lines("click GameManage MainMenuEnable");
-		Assert.True(Active(gm.MainMenu));
-		Assert.False(Active(gm.StoreUI));
+		Assert.True(Play.Active(gm.MainMenu));
+		Assert.False(Play.Active(gm.StoreUI));
 
 		Play.Lines("click SoundSystem settingson", "click SoundSystem MusicOff", "click SoundSystem SoundOff");
-		Assert.True(Active(gm.Settingsmenu) && Active(Play.Find("MusicOn")));
+		Assert.True(Play.Active(gm.Settingsmenu) && Play.Active(Play.Find("MusicOn")));
 		Assert.Null(Play.Find("BGM"));
 		Assert.Null(Play.Find("fight sounds"));
 		Assert.Equal(0, PlayerPrefs.GetInt("Music") + PlayerPrefs.GetInt("Sound"));
 		Play.Lines("click SoundSystem MusicOn", "click SoundSystem SoundOn", "click SoundSystem SoundClose");
-		Assert.True(Active(gm.BGM) && Play.Find("Bellsound") != null);
+		Assert.True(Play.Active(gm.BGM) && Play.Find("Bellsound") != null);
 		Assert.Equal(2, PlayerPrefs.GetInt("Music") + PlayerPrefs.GetInt("Sound"));
-		Assert.False(Active(gm.Settingsmenu));
+		Assert.False(Play.Active(gm.Settingsmenu));
 	}
 
 	[Fact]
@@ -58,11 +56,11 @@ public class MenuTests
 		string printed = Play.Printed();
 		Assert.Contains("OpenURL: https://play.google.com/store/apps/details?id=", printed);
 		Assert.Contains("OpenURL: https://play.google.com/store/apps/developer?id=", printed);
-		Assert.False(Active(Play.Gm.moregamesindcator));
+		Assert.False(Play.Active(Play.Gm.moregamesindcator));
 		Play.Lines("wait 119.9");
-		Assert.False(Active(Play.Gm.moregamesindcator));
+		Assert.False(Play.Active(Play.Gm.moregamesindcator));
 		Play.Lines("wait 0.2");
-		Assert.True(Active(Play.Gm.moregamesindcator));
+		Assert.True(Play.Active(Play.Gm.moregamesindcator));
 	}
 
 	[Fact]
@@ -105,22 +103,22 @@ public class MenuTests
 	{
 		Play.Scene("test");
 		TestScript test = Play.Get<TestScript>("TestScript");
-		Assert.True(Active(test.wrestlingentry));
+		Assert.True(Play.Active(test.wrestlingentry));
 		Play.Lines("wait 10.1");
-		Assert.True(Active(test.Wrestlingringentry));
+		Assert.True(Play.Active(test.Wrestlingringentry));
 		Play.Lines("wait 4");
-		Assert.True(Active(test.Player) && Active(test.Gamemanager));
+		Assert.True(Play.Active(test.Player) && Play.Active(test.Gamemanager));
 		Play.Lines("wait 3");
-		Assert.True(Active(test.Walkingwrestlers[0]));
+		Assert.True(Play.Active(test.Walkingwrestlers[0]));
 		Play.Lines("wait 13");
-		Assert.True(Active(test.Enemys[0]) && Active(test.Enemy1group[0]));
+		Assert.True(Play.Active(test.Enemys[0]) && Play.Active(test.Enemy1group[0]));
 		Play.Lines("wait 73");
-		Assert.True(Active(test.Enemys[1]) && Active(test.Enemy2group[1]));
+		Assert.True(Play.Active(test.Enemys[1]) && Play.Active(test.Enemy2group[1]));
 		Assert.False(test.Enemy2group[0].activeSelf);
 
 		test.Enemys[1].SetActive(false);
 		test.FinalCutscene(1, 5, 1);
-		Assert.True(Active(test.finalcutscene));
+		Assert.True(Play.Active(test.finalcutscene));
 		Play.Lines("wait 10");
 		Assert.False(test.finalcutscene.activeSelf);
 		Assert.True(test.Enemys[1].activeSelf);

@@ -45,6 +45,7 @@ static class Play
 	}
 
 	public static GameObject Find(string name) { return GameObject.Find(name); }
+	public static bool Active(GameObject go) { return go.activeInHierarchy; }
 	public static T Get<T>(string name) { return GameObject.Find(name).GetComponent<T>(); }
 	public static GameManage Gm { get { return GameManage.gm; } }
 
