@@ -15,7 +15,16 @@ public static class Program
 	{
 		Host.Reset();
 		Scenes.Register();
-		Host.LoadScene(args.Length > 0 ? args[0] : "splash");
+		// KEY=VALUE arguments are stored as PlayerPrefs strings before the scene is built.
+		string scene = "splash";
+		foreach (string arg in args) {
+			int eq = arg.IndexOf('=');
+			if (eq > 0)
+				PlayerPrefs.SetString(arg.Substring(0, eq), arg.Substring(eq + 1));
+			else
+				scene = arg;
+		}
+		Host.LoadScene(scene);
 		string line;
 		while (!Host.QuitRequested && (line = Console.ReadLine()) != null)
 			Run(line);

@@ -291,7 +291,12 @@ public static class Scenes
 		gm.customizedUI = categories.Select(c => Obj(c + "Tab", gm.upgradesUI)).ToArray();
 		gm.customizedUIdisplay = categories.Select(c => Obj(c + "Display", gm.upgradedisplaycamera)).ToArray();
 		gm.customizedUIbuyselect = categories.Select(c => Obj(c + "BuySelect", gm.upgradesUI)).ToArray();
-		gm.shirtprice = gm.jeansprice = gm.shoesprice = gm.tatooprice = gm.maskprice = gm.hairstyleprice = new[] { 0, 200, 400, 800, 1200, 1600 };
+		gm.shirtprice = new[] { 100, 200, 400, 800, 1200, 1600 };
+		gm.jeansprice = new[] { 150, 300, 450, 700, 1000, 1500 };
+		gm.shoesprice = new[] { 120, 250, 400, 650, 900, 1300 };
+		gm.tatooprice = new[] { 200, 350, 500, 750, 1100, 1500 };
+		gm.maskprice = new[] { 150, 300, 500, 800, 1200, 1800 };
+		gm.hairstyleprice = new[] { 100, 250, 400, 600, 900, 1400 };
 
 		GameObject model = Obj("Model");
 		shirtshow show = With<shirtshow>(model);

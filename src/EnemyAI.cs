@@ -56,6 +56,9 @@ public class EnemyAI : RefreeAI {
 
 	public void hitenemy ()
 	{
+		if (!AttackEnemy) {
+			swingTimer = 0f;
+		}
 		AttackEnemy = true;
 	}
 

@@ -140,6 +140,7 @@ public class OBMENOReadXML : OBMENOMoreGames {
             CurrentIDLeftPopupInfo = ElementText(entry, "LeftPopupInfo");
             CurrentIDRightPopupInfo = ElementText(entry, "RightPopupInfo");
             MoreGamesPackageName = ElementText(entry, "MoreGamesPackageName");
+            ExitPageURL = ElementText(entry, "ExitPageURL");
 
             // Promo buttons, in order.
             XElement promo = entry.Element("PromoButtons");

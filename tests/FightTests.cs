@@ -67,6 +67,10 @@ public class FightTests
 		Assert.True(start.x - Player.transform.position.x > 0.3f);
 		Assert.True(health - enemy.Health < 1f);
 		Assert.Equal(100, Player.Health);
+
+		// The next provocation starts a new attack, whose first swing is due at once.
+		Play.Lines("key Y");
+		Assert.True(Play.Until(() => State(enemy) == "Combat_1_Attack_1", 2));
 	}
 
 	[Fact]

@@ -109,7 +109,7 @@ public class PromoTests
 		Assert.Contains("hideWebView", Play.Printed());
 		Host.Online = true;
 		Play.Lines("key Escape");
-		Assert.Contains("showWebView(", Play.Printed());
+		Assert.Contains("showWebView(https://promo.example/exit/index.html, com.example.samplewrestling)", Play.Printed());
 		Play.Lines("key Escape");
 		Assert.Contains("hideWebView", Play.Printed());
 		Assert.False(Host.QuitRequested);

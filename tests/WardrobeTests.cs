@@ -15,6 +15,7 @@ public class WardrobeTests
 		Assert.Equal(1, PlayerPrefs.GetInt("pants1"));
 		Assert.Equal(1, PlayerPrefs.GetInt("shoes1"));
 		shirtshow show = Play.Get<shirtshow>("Model");
+		int[][] prices = { Play.Gm.shirtprice, Play.Gm.jeansprice, Play.Gm.shoesprice, Play.Gm.tatooprice, Play.Gm.maskprice, Play.Gm.hairstyleprice };
 		Play.Lines("click GameManage upgrades");
 		for (int k = 0; k < 6; k++) {
 			PlayerPrefs.SetInt("TotalCoins", 1000);
@@ -25,10 +26,10 @@ public class WardrobeTests
 			Play.Lines("click " + item + " " + previews[k], "wait 0.04");
 			Assert.True(Play.Find(item + "BuySelect").activeInHierarchy);
 			Play.Lines("click " + item + " selectbuy");
-			Assert.Equal(600, PlayerPrefs.GetInt("TotalCoins"));
+			Assert.Equal(1000 - prices[k][2], PlayerPrefs.GetInt("TotalCoins"));
 			Assert.Equal(1, PlayerPrefs.GetInt(item));
 			Play.Lines("click " + item + " selectbuy");
-			Assert.Equal(600, PlayerPrefs.GetInt("TotalCoins"));
+			Assert.Equal(1000 - prices[k][2], PlayerPrefs.GetInt("TotalCoins"));
 		}
 		Assert.True(show.tops[2].activeSelf && show.pants[2].activeSelf && show.shoes[2].activeSelf && show.hairstyle[2].activeSelf);
 		Assert.Equal(show.tatoos[2], show.body.mainTexture);
@@ -58,5 +59,10 @@ public class WardrobeTests
 		Assert.Equal(0, PlayerPrefs.GetInt("PantSelected"));
 		Assert.Equal(0, PlayerPrefs.GetInt("TotalCoins"));
 		Assert.Contains("equipped pants1", Play.Printed());
+
+		// No item is free: the first shirt, which an ad may also unlock, needs coins too.
+		Play.Lines("click GameManage shirts", "wait 0.04", "click shirt1 selectbuy");
+		Assert.Contains("unlocklevels not completed (unpaid)", Play.Printed());
+		Assert.Equal(0, PlayerPrefs.GetInt("shirt1"));
 	}
 }
