@@ -134,7 +134,7 @@ public class CharacterMovement : MonoBehaviour {
 
 		if (CFInput.GetKeyDown(KeyCode.E)) {
 			
-			int rand = Random.Range (0, TeaseNames.Length - 1);
+			int rand = Random.Range (0, TeaseNames.Length);
 			GetComponent<Animator> ().Play (TeaseNames [rand]);
 		}
 
@@ -314,7 +314,7 @@ public class CharacterMovement : MonoBehaviour {
 		// Scaling by (1,0,1) flattens the camera forward onto the ground so camera pitch does not
 		// slow movement. This needs the camera to have a grandparent transform.
 		camForward = Vector3.Scale(cameraUp.forward, new Vector3(1, 0, 1)).normalized;
-		camRight =  Vector3.Scale(cameraUp.right, new Vector3(1, 0, 1).normalized);
+		camRight =  Vector3.Scale(cameraUp.right, new Vector3(1, 0, 1)).normalized;
 		move = vertical * camForward + horizontal * cam.right; 
 		
 		movement = move;
@@ -671,7 +671,7 @@ public class CharacterMovement : MonoBehaviour {
 		if (tagobject == "chair") {
 			Instantiate (chair, transform.position + new Vector3 (0f, 2f, -0.1f), chair.transform.rotation);
 		}else if(tagobject=="Ladder"){
-			Instantiate (ladder, transform.position + new Vector3 (0f, 2f, -0.1f), chair.transform.rotation);
+			Instantiate (ladder, transform.position + new Vector3 (0f, 2f, -0.1f), ladder.transform.rotation);
 		}
 	}
 

@@ -119,13 +119,12 @@ public class GameManage : MonoBehaviour {
 			if (Player.GetComponent<CharacterMovement> ().Health <= 0) {
 			LevelFailedcheck = false;
 				Debug.Log ("rumbleno" + rumbleno);
-				// The loss payout depends on how many entrants have come in: 1 to 5 earns 300, 7
-				// or 8 earns 600, above 9 earns 500. For 0, 6 and 9 nothing is set, so the
-				// EarnedCoins value stored last is added again.
+				// The loss payout depends on how many entrants have come in: 1 to 5 earns 300, 6
+				// to 9 earns 600, above 9 earns 500.
 				if(rumbleno > 0 && rumbleno <= 5)
 				{
 					PlayerPrefs.SetInt ("EarnedCoins", 300);
-				}else  if(rumbleno > 6 && rumbleno < 9 )
+				}else  if(rumbleno > 5 && rumbleno <= 9 )
 				{
 					PlayerPrefs.SetInt ("EarnedCoins", 600);
 				}

@@ -39,8 +39,8 @@ public class OBMENOMoreGames : MonoBehaviour {
     }
 
     /// <summary>
-    /// True while this script believes a web view is open. These flags are cleared only by the
-    /// Escape handler, not by the plugin's unityhideWebView callback.
+    /// True while this script believes a web view is open. The Escape handler and the plugin's
+    /// unityhideWebView callback clear these flags.
     /// </summary>
     public bool IsShowingWebview
     {
@@ -67,7 +67,7 @@ public class OBMENOMoreGames : MonoBehaviour {
         using (AndroidJavaClass js = new AndroidJavaClass("com.bribevia.moregames.webViewClass"))
         {
             showWebView = true;            
-            js.CallStatic("showWebView", "https://promo.example/24games/html/index.html","com.timuzsolutions.archery3d");
+            js.CallStatic("showWebView", MoreGamesURL, AdIDs.GamePackageName);
         }
     }
 
@@ -118,6 +118,8 @@ public class OBMENOMoreGames : MonoBehaviour {
         print("---unityhidewebview---");
         IsMoreGamesShowing = false;
         IsExitShowing = false;
+        showWebView = false;
+        showExitView = false;
     }
 
     void unityhideGplus(string str)

@@ -141,6 +141,7 @@ public class OBMENOReadXML : OBMENOMoreGames {
             CurrentIDRightPopupInfo = ElementText(entry, "RightPopupInfo");
             MoreGamesPackageName = ElementText(entry, "MoreGamesPackageName");
             ExitPageURL = ElementText(entry, "ExitPageURL");
+            MoreGamesURL = ElementText(entry, "MoreGamesURL");
 
             // Promo buttons, in order.
             XElement promo = entry.Element("PromoButtons");

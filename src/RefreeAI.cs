@@ -115,8 +115,8 @@ public class RefreeAI : MonoBehaviour
 	{
 
 		// AttackEnemy wins over EvadeMode. In evade mode, between 2 units and distanceToAttack an
-		// evade point is kept for evadeTime seconds; under 2 units it steps back; beyond that it
-		// heads to targetDestination.
+		// evade point 2 units behind is kept for evadeTime seconds; under 2 units it steps back;
+		// beyond that it heads to targetDestination.
 		if (AttackEnemy == true) {
 			targetDesPos = targetEnemy.position;
 		}
@@ -134,9 +134,8 @@ public class RefreeAI : MonoBehaviour
 						evadeT = 0f;
 					}
 				} else {
-					// This scales the whole world position. A position of (1,0,1) facing (0,0,1)
-					// gives (4,0,0).
-					targetDesPos = ((transform.position + -transform.forward) * 4);
+					// Steps 4 units back: a position of (1,0,1) facing (0,0,1) gives (1,0,-3).
+					targetDesPos = transform.position + -transform.forward * 4;
 				}
 			}
 			else
@@ -151,9 +150,8 @@ public class RefreeAI : MonoBehaviour
 		// This also overwrites targetDesPos, and the caller then replaces it with the returned
 		// point.
 		targetDesPos = transform.position;
-		targetvector = targetDesPos;
+		targetvector = -Vector3.forward * 2;
 		targetvector = transform.TransformPoint (targetvector);
-		targetvector *= 2;
 		return targetvector;
 	}
 	

@@ -18,10 +18,9 @@ public class SoundSystem : MonoBehaviour {
 	void Awake () 
 	{
 
-		// Awake runs before Start, so Start always reads 1 here and turns both on, whatever was
-		// saved before.
-		PlayerPrefs.SetInt ("Music", 1);
-		PlayerPrefs.SetInt ("Sound", 1);
+		// Both are on until the player saves a choice, which Start then applies.
+		PlayerPrefs.SetInt ("Music", PlayerPrefs.GetInt ("Music", 1));
+		PlayerPrefs.SetInt ("Sound", PlayerPrefs.GetInt ("Sound", 1));
 	}
 	void Start () 
 	{

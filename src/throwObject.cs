@@ -27,8 +27,9 @@ public class throwObject : MonoBehaviour {
 	}
 	void OnTriggerEnter(Collider other)
 	{
-		// Enemies are matched by the exact name "Enemy", and that object needs an EnemyAI.
-		if(other.gameObject.name=="Enemy")
+		// Only while the throw lasts; enemies are matched by the exact name "Enemy", and that
+		// object needs an EnemyAI.
+		if(enabled && other.gameObject.name=="Enemy")
 		{
 			Debug.Log(other.gameObject.name);
 			other.GetComponent<EnemyAI>().gothitbyweapon();

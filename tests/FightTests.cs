@@ -92,9 +92,8 @@ public class FightTests
 	{
 		EnemyAI enemy = Play.MatchWithFirstOpponent();
 		enemy.Health = enemy.DestinationHealth = -1;
-		Play.Lines("wait 0.04");
+		Assert.True(Play.Until(() => Play.Gm.finalcutscene.activeSelf, 1));
 		ThrowingScript cutscene = Play.Gm.finalcutscene.GetComponentInChildren<ThrowingScript>();
-		Assert.True(Play.Gm.finalcutscene.activeSelf);
 		Assert.True(cutscene.player[10].activeSelf && cutscene.enemy[0].activeSelf);
 		Assert.False(cutscene.player[5].activeSelf);
 		Assert.False(Player.gameObject.activeSelf || enemy.gameObject.activeSelf);
@@ -115,6 +114,15 @@ public class FightTests
 		Vector3 toPlayer = Player.transform.position - referee.transform.position;
 		toPlayer.y = 0;
 		Assert.True(Vector3.Dot(referee.transform.forward, toPlayer.normalized) > 0.9f);
+
+		// In evade mode it keeps a point 2 units behind it, and steps 4 back when closer than 2.
+		foreach (float apart in new[] { 2.5f, 1f }) {
+			referee.transform.position = Player.transform.position + new Vector3(3, 0, 4).normalized * apart;
+			Play.Lines("wait 0.02");
+			Vector3 back = referee.targetDesPos - referee.transform.position;
+			Assert.Equal(apart > 2 ? 2f : 4f, back.magnitude, 1);
+			Assert.True(Vector3.Dot(back.normalized, toPlayer.normalized) < -0.9f);
+		}
 		PlayerPrefs.SetInt("matchstarted", 1);
 		Play.Lines("wait 0.04");
 		Assert.Equal("victory", State(referee));

@@ -122,8 +122,8 @@ public class MatchTests
 	[Fact]
 	public void LossPayoutFollowsTheEntrantCount()
 	{
-		// rumbleno: 1-5 earn 300, 7-8 earn 600, over 9 earn 500; 0, 6 and 9 add the last payout again.
-		int[,] cases = { { 3, 300 }, { 6, 300 }, { 7, 600 }, { 10, 500 }, { 9, 500 }, { 5, 300 } };
+		// rumbleno: 1-5 earn 300, 6-9 earn 600, over 9 earn 500.
+		int[,] cases = { { 3, 300 }, { 6, 600 }, { 7, 600 }, { 10, 500 }, { 9, 600 }, { 5, 300 } };
 		Play.MatchWithFirstOpponent();
 		GameManage gm = Play.Gm;
 		CharacterMovement player = gm.Player.GetComponent<CharacterMovement>();

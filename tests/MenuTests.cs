@@ -46,6 +46,13 @@ public class MenuTests
 		Assert.True(Play.Active(gm.BGM) && Play.Find("Bellsound") != null);
 		Assert.Equal(2, PlayerPrefs.GetInt("Music") + PlayerPrefs.GetInt("Sound"));
 		Assert.False(Play.Active(gm.Settingsmenu));
+
+		// The choice holds when the scene loads again.
+		Play.Lines("click SoundSystem MusicOff");
+		Host.LoadScene("Menu");
+		Host.Step();
+		Assert.Null(Play.Find("BGM"));
+		Assert.Equal(0, PlayerPrefs.GetInt("Music"));
 	}
 
 	[Fact]

@@ -50,12 +50,13 @@ static class Play
 	public static GameManage Gm { get { return GameManage.gm; } }
 
 	/// <summary>
-	/// gameStart, then the chain up to the first opponent put at enemyposition (34 s in).
+	/// gameStart, then the chain up to the first opponent put at enemyposition (34 s in), which Q
+	/// locks on as the nearest.
 	/// </summary>
 	public static EnemyAI MatchWithFirstOpponent()
 	{
 		Scene("Menu");
-		Lines("click GameManage gameStart", "wait 34.1");
+		Lines("click GameManage gameStart", "wait 34.1", "key Q");
 		return Gm.Enemys[0].GetComponent<EnemyAI>();
 	}
 

@@ -99,7 +99,7 @@ public class PromoTests
 		Play.Lines("wait 1", "click OBMENOAdsManager ShowMoreGames", "click OBMENOAdsManager Share", "click OBMENOAdsManager ShowRatePopup",
 			"click OBMENOAdsManager ShowPromoPopup hello", "click OBMENOAdsManager ShowToast hi");
 		string printed = Play.Printed();
-		Assert.Contains("webViewClass.showWebView(https://promo.example/24games/html/index.html", printed);
+		Assert.Contains("webViewClass.showWebView(https://promo.example/moregames/index.html, com.example.samplewrestling)", printed);
 		Assert.Contains("webViewClass.nativeshare(https://promo.example/games/sample-wrestling, Sample Wrestling\nA sample wrestling game.)", printed);
 		Assert.Contains("webViewClass.showRatePopup(Sample Wrestling)", printed);
 		Assert.Contains("webViewClass.showPromo(Sample Wrestling, OBMENOAdsManager, PromoCallBack, hello)", printed);
