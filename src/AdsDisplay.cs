@@ -72,86 +72,86 @@ public class AdsDisplay : MonoBehaviour {
     {
         // Each item handler spawns a new copy of the shared reward prefab, so a second tap before
         // the first copy is gone leaves two copies in the scene.
-        GameObject player2 = (GameObject)Instantiate(reward2videos);
+        GameObject rewardAd = Instantiate(reward2videos);
         // productname must be spelled exactly like the matching "<name>count" prefix set in Awake,
         // for example "pants2" and not "pant2". This holds even though the method is named
         // pant2ad.
-        player2.GetComponent<rewarded2videoads>().productname = "shirt2";
+        rewardAd.GetComponent<rewarded2videoads>().productname = "shirt2";
     }
     public void shirt3ad()
     {
-        GameObject player2 = (GameObject)Instantiate(reward2videos);
-        player2.GetComponent<rewarded2videoads>().productname = "shirt3";
+        GameObject rewardAd = Instantiate(reward2videos);
+        rewardAd.GetComponent<rewarded2videoads>().productname = "shirt3";
     }
     public void shirt4ad()
     {
-        GameObject player2 = (GameObject)Instantiate(reward2videos);
-        player2.GetComponent<rewarded2videoads>().productname = "shirt4";        
+        GameObject rewardAd = Instantiate(reward2videos);
+        rewardAd.GetComponent<rewarded2videoads>().productname = "shirt4";        
     }
     public void shirt5ad()
     {
-        GameObject player2 = (GameObject)Instantiate(reward2videos);
-        player2.GetComponent<rewarded2videoads>().productname = "shirt5";        
+        GameObject rewardAd = Instantiate(reward2videos);
+        rewardAd.GetComponent<rewarded2videoads>().productname = "shirt5";        
     }
     public void shirt6ad()
     {
-        GameObject player2 = (GameObject)Instantiate(reward2videos);
-        player2.GetComponent<rewarded2videoads>().productname = "shirt6";        
+        GameObject rewardAd = Instantiate(reward2videos);
+        rewardAd.GetComponent<rewarded2videoads>().productname = "shirt6";        
     }
 
     //pants
     public void pant2ad()
     {
-        GameObject player2 = (GameObject)Instantiate(reward2videos);
-        player2.GetComponent<rewarded2videoads>().productname = "pants2";        
+        GameObject rewardAd = Instantiate(reward2videos);
+        rewardAd.GetComponent<rewarded2videoads>().productname = "pants2";        
     }
     public void pants3ad()
     {
-        GameObject player2 = (GameObject)Instantiate(reward2videos);
-        player2.GetComponent<rewarded2videoads>().productname = "pants3";        
+        GameObject rewardAd = Instantiate(reward2videos);
+        rewardAd.GetComponent<rewarded2videoads>().productname = "pants3";        
     }
 
     public void pants4ad()
     {
-        GameObject player2 = (GameObject)Instantiate(reward2videos);
-        player2.GetComponent<rewarded2videoads>().productname = "pants4";        
+        GameObject rewardAd = Instantiate(reward2videos);
+        rewardAd.GetComponent<rewarded2videoads>().productname = "pants4";        
     }
     public void pants5ad()
     {
-        GameObject player2 = (GameObject)Instantiate(reward2videos);
-        player2.GetComponent<rewarded2videoads>().productname = "pants5";        
+        GameObject rewardAd = Instantiate(reward2videos);
+        rewardAd.GetComponent<rewarded2videoads>().productname = "pants5";        
     }
     public void pants6ad()
     {
-        GameObject player2 = (GameObject)Instantiate(reward2videos);
-        player2.GetComponent<rewarded2videoads>().productname = "pants6";        
+        GameObject rewardAd = Instantiate(reward2videos);
+        rewardAd.GetComponent<rewarded2videoads>().productname = "pants6";        
     }
     
     //shoes   
     public void shoes2ad()
     {
-        GameObject player2 = (GameObject)Instantiate(reward2videos);
-        player2.GetComponent<rewarded2videoads>().productname = "shoes2";        
+        GameObject rewardAd = Instantiate(reward2videos);
+        rewardAd.GetComponent<rewarded2videoads>().productname = "shoes2";        
     }
     public void shoes3ad()
     {
-        GameObject player2 = (GameObject)Instantiate(reward2videos);
-        player2.GetComponent<rewarded2videoads>().productname = "shoes3";        
+        GameObject rewardAd = Instantiate(reward2videos);
+        rewardAd.GetComponent<rewarded2videoads>().productname = "shoes3";        
     }
     public void shoes4ad()
     {
-        GameObject player2 = (GameObject)Instantiate(reward2videos);
-        player2.GetComponent<rewarded2videoads>().productname = "shoes4";        
+        GameObject rewardAd = Instantiate(reward2videos);
+        rewardAd.GetComponent<rewarded2videoads>().productname = "shoes4";        
     }
     public void shoes5ad()
     {
-        GameObject player2 = (GameObject)Instantiate(reward2videos);
-        player2.GetComponent<rewarded2videoads>().productname = "shoes5";        
+        GameObject rewardAd = Instantiate(reward2videos);
+        rewardAd.GetComponent<rewarded2videoads>().productname = "shoes5";        
     }
     public void shoes6ad()
     {
-        GameObject player2 = (GameObject)Instantiate(reward2videos);
-        player2.GetComponent<rewarded2videoads>().productname = "shoes6";        
+        GameObject rewardAd = Instantiate(reward2videos);
+        rewardAd.GetComponent<rewarded2videoads>().productname = "shoes6";        
     }
 
     //tatoo
@@ -161,28 +161,28 @@ public class AdsDisplay : MonoBehaviour {
     }
     public void tatoo2ad()
     {
-        GameObject player2 = (GameObject)Instantiate(reward2videos);
-        player2.GetComponent<rewarded2videoads>().productname = "tatoo2";        
+        GameObject rewardAd = Instantiate(reward2videos);
+        rewardAd.GetComponent<rewarded2videoads>().productname = "tatoo2";        
     }
     public void tatoo3ad()
     {
-        GameObject player2 = (GameObject)Instantiate(reward2videos);
-        player2.GetComponent<rewarded2videoads>().productname = "tatoo3";        
+        GameObject rewardAd = Instantiate(reward2videos);
+        rewardAd.GetComponent<rewarded2videoads>().productname = "tatoo3";        
     }
     public void tatoo4ad()
     {
-        GameObject player2 = (GameObject)Instantiate(reward2videos);
-        player2.GetComponent<rewarded2videoads>().productname = "tatoo4";        
+        GameObject rewardAd = Instantiate(reward2videos);
+        rewardAd.GetComponent<rewarded2videoads>().productname = "tatoo4";        
     }
     public void tatoo5ad()
     {
-        GameObject player2 = (GameObject)Instantiate(reward2videos);
-        player2.GetComponent<rewarded2videoads>().productname = "tatoo5";        
+        GameObject rewardAd = Instantiate(reward2videos);
+        rewardAd.GetComponent<rewarded2videoads>().productname = "tatoo5";        
     }
     public void tatoo6ad()
     {
-        GameObject player2 = (GameObject)Instantiate(reward2videos);
-        player2.GetComponent<rewarded2videoads>().productname = "tatoo6";        
+        GameObject rewardAd = Instantiate(reward2videos);
+        rewardAd.GetComponent<rewarded2videoads>().productname = "tatoo6";        
     }
 
     //mask
@@ -192,28 +192,28 @@ public class AdsDisplay : MonoBehaviour {
     }
     public void mask2ad()
     {
-        GameObject player2 = (GameObject)Instantiate(reward2videos);
-        player2.GetComponent<rewarded2videoads>().productname = "mask2";       
+        GameObject rewardAd = Instantiate(reward2videos);
+        rewardAd.GetComponent<rewarded2videoads>().productname = "mask2";       
     }
     public void mask3ad()
     {
-        GameObject player2 = (GameObject)Instantiate(reward2videos);
-        player2.GetComponent<rewarded2videoads>().productname = "mask3";    
+        GameObject rewardAd = Instantiate(reward2videos);
+        rewardAd.GetComponent<rewarded2videoads>().productname = "mask3";    
     }
     public void mask4ad()
     {
-        GameObject player2 = (GameObject)Instantiate(reward2videos);
-        player2.GetComponent<rewarded2videoads>().productname = "mask4";     
+        GameObject rewardAd = Instantiate(reward2videos);
+        rewardAd.GetComponent<rewarded2videoads>().productname = "mask4";     
     }
     public void mask5ad()
     {
-        GameObject player2 = (GameObject)Instantiate(reward2videos);
-        player2.GetComponent<rewarded2videoads>().productname = "mask5";     
+        GameObject rewardAd = Instantiate(reward2videos);
+        rewardAd.GetComponent<rewarded2videoads>().productname = "mask5";     
     }
     public void mask6ad()
     {
-        GameObject player2 = (GameObject)Instantiate(reward2videos);
-        player2.GetComponent<rewarded2videoads>().productname = "mask6";      
+        GameObject rewardAd = Instantiate(reward2videos);
+        rewardAd.GetComponent<rewarded2videoads>().productname = "mask6";      
     }
 
     //hairstyle
@@ -223,27 +223,27 @@ public class AdsDisplay : MonoBehaviour {
     }
     public void hairstyle2ad()
     {
-        GameObject player2 = (GameObject)Instantiate(reward2videos);
-        player2.GetComponent<rewarded2videoads>().productname = "hairstyle2";      
+        GameObject rewardAd = Instantiate(reward2videos);
+        rewardAd.GetComponent<rewarded2videoads>().productname = "hairstyle2";      
     }
     public void hairstyle3ad()
     {
-        GameObject player2 = (GameObject)Instantiate(reward2videos);
-        player2.GetComponent<rewarded2videoads>().productname = "hairstyle3";     
+        GameObject rewardAd = Instantiate(reward2videos);
+        rewardAd.GetComponent<rewarded2videoads>().productname = "hairstyle3";     
     }
     public void hairstyle4ad()
     {
-        GameObject player2 = (GameObject)Instantiate(reward2videos);
-        player2.GetComponent<rewarded2videoads>().productname = "hairstyle4";      
+        GameObject rewardAd = Instantiate(reward2videos);
+        rewardAd.GetComponent<rewarded2videoads>().productname = "hairstyle4";      
     }
     public void hairstyle5ad()
     {
-        GameObject player2 = (GameObject)Instantiate(reward2videos);
-        player2.GetComponent<rewarded2videoads>().productname = "hairstyle5";     
+        GameObject rewardAd = Instantiate(reward2videos);
+        rewardAd.GetComponent<rewarded2videoads>().productname = "hairstyle5";     
     }
     public void hairstyle6ad()
     {
-        GameObject player2 = (GameObject)Instantiate(reward2videos);
-        player2.GetComponent<rewarded2videoads>().productname = "hairstyle6";      
+        GameObject rewardAd = Instantiate(reward2videos);
+        rewardAd.GetComponent<rewarded2videoads>().productname = "hairstyle6";      
     }
 }

@@ -566,20 +566,12 @@ public class CharacterMovement : MonoBehaviour {
 	/// </summary>
 	Vector3 CreateOffsetPosition(int ranAnim)
 	{
-		Vector3 offsetPosition = Vector3.zero;
-		Vector3 playerOffsetPos = transform.position;
-		offsetPosition = playerOffsetPos;
-		
-		return offsetPosition;
+		return transform.position;
 	}
 	
 	Vector3 CreateEnemyOffsetPosition(int ranAnim)
 	{
-		Vector3 offsetPosition = Vector3.zero;
-		Vector3 enemyOffsetPos = targetToLookAt.transform.position;
-		offsetPosition = enemyOffsetPos;
-		
-		return offsetPosition;
+		return targetToLookAt.transform.position;
 	}
 	
 	IEnumerator InitiateCounterAttack(int ranAnim)
@@ -775,7 +767,7 @@ public class CharacterMovement : MonoBehaviour {
 
 
 	public void ChangeOpponent(GameObject go, Animator anim){
-		targetToLookAt=go.gameObject.transform;
+		targetToLookAt=go.transform;
 		counterEnAnim=anim;
 	}
 

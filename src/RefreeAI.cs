@@ -146,13 +146,11 @@ public class RefreeAI : MonoBehaviour
 	}
 	
 	Vector3 CreateEvadePos ()
-	{   Vector3 targetvector=Vector3.zero;
+	{
 		// This also overwrites targetDesPos, and the caller then replaces it with the returned
 		// point.
 		targetDesPos = transform.position;
-		targetvector = -Vector3.forward * 2;
-		targetvector = transform.TransformPoint (targetvector);
-		return targetvector;
+		return transform.TransformPoint (-Vector3.forward * 2);
 	}
 	
 	void FindDestination ()
@@ -209,7 +207,7 @@ public class RefreeAI : MonoBehaviour
 	public void PlayHitAnim ()
 	{
 		// The int Range excludes 2, so i is 0 or 1 and each hit clip has an even chance.
-		int i = UnityEngine.Random.Range (0, 2);
+		int i = Random.Range (0, 2);
 		if (i < 1) {
 			anim.Play ("hit_1");
 		}

@@ -88,6 +88,6 @@ public class SoundSystem : MonoBehaviour {
 	}
 	public void settingson()
 	{
-		Soundsystem.SetActive(true);;
+		Soundsystem.SetActive(true);
 	}
 }
