@@ -45,8 +45,8 @@ public class TestScript : MonoBehaviour
 	}
 	public	void Ringentry()
 	{
-		foreach (GameObject d in ringentrywreslters) {
-			d.SetActive (false);
+		foreach (GameObject g in ringentrywreslters) {
+			g.SetActive (false);
 		}
 		// rumbleno indexes ringentrywreslters, Walkingwrestlers and every EnemyNgroup, so each
 		// array needs an entry for every entrance.
@@ -58,8 +58,8 @@ public class TestScript : MonoBehaviour
 	}
 	public void walkwrestlers()
 	{
-		foreach (GameObject q in Walkingwrestlers) {
-			q.SetActive (false);
+		foreach (GameObject g in Walkingwrestlers) {
+			g.SetActive (false);
 		}
 		wrestlingentry.SetActive (true);
 		Wrestlingringentry.SetActive (false);
@@ -75,8 +75,8 @@ public class TestScript : MonoBehaviour
 		// or 10 s after rooms 3 and 7, and room 9 schedules nothing further, which ends the chain.
 		if (roomcount == 0)
 		{
-			foreach (GameObject a in Enemy1group) {
-				a.SetActive (false);
+			foreach (GameObject g in Enemy1group) {
+				g.SetActive (false);
 			}
 			Enemy1group [rumbleno].SetActive (true);
 			roomcount = 1;
@@ -86,8 +86,8 @@ public class TestScript : MonoBehaviour
 		else if (roomcount == 1)
 		{
 			Enemys [1].SetActive (true);
-			foreach (GameObject aa in Enemy2group) {
-				aa.SetActive (false);
+			foreach (GameObject g in Enemy2group) {
+				g.SetActive (false);
 			}
 			Enemy2group [rumbleno].SetActive (true);
 			roomcount = 2;
@@ -96,8 +96,8 @@ public class TestScript : MonoBehaviour
 		else if (roomcount == 2)
 		{
 			Enemys [2].SetActive (true);
-			foreach (GameObject aaa in Enemy3group) {
-				aaa.SetActive (false);
+			foreach (GameObject g in Enemy3group) {
+				g.SetActive (false);
 			}
 			Enemy3group [rumbleno].SetActive (true);
 			roomcount = 3;
@@ -106,8 +106,8 @@ public class TestScript : MonoBehaviour
 		else if (roomcount == 3)
 		{
 			Enemys [3].SetActive (true);
-			foreach (GameObject aaaa in Enemy4group) {
-				aaaa.SetActive (false);
+			foreach (GameObject g in Enemy4group) {
+				g.SetActive (false);
 			}
 			Enemy4group [rumbleno].SetActive (true);
 			roomcount = 4;
@@ -115,8 +115,8 @@ public class TestScript : MonoBehaviour
 		}
 		else if (roomcount == 4)
 		{
-			foreach (GameObject ab in Enemy5group) {
-				ab.SetActive (false);
+			foreach (GameObject g in Enemy5group) {
+				g.SetActive (false);
 			}
 			Enemy5group [rumbleno].SetActive (true);
 			roomcount = 5;
@@ -126,8 +126,8 @@ public class TestScript : MonoBehaviour
 		else if (roomcount == 5)
 		{
 			Enemys [5].SetActive (true);
-			foreach (GameObject ac in Enemy6group) {
-				ac.SetActive (false);
+			foreach (GameObject g in Enemy6group) {
+				g.SetActive (false);
 			}
 			Enemy6group [rumbleno].SetActive (true);
 			roomcount = 6;
@@ -136,8 +136,8 @@ public class TestScript : MonoBehaviour
 		else if (roomcount == 6)
 		{
 			Enemys [6].SetActive (true);
-			foreach (GameObject ad in Enemy7group) {
-				ad.SetActive (false);
+			foreach (GameObject g in Enemy7group) {
+				g.SetActive (false);
 			}
 			Enemy7group [rumbleno].SetActive (true);
 			roomcount = 7;
@@ -146,8 +146,8 @@ public class TestScript : MonoBehaviour
 		else if (roomcount == 7)
 		{
 			Enemys [7].SetActive (true);
-			foreach (GameObject ae in Enemy8group) {
-				ae.SetActive (false);
+			foreach (GameObject g in Enemy8group) {
+				g.SetActive (false);
 			}
 			Enemy8group [rumbleno].SetActive (true);
 			roomcount = 8;
@@ -156,8 +156,8 @@ public class TestScript : MonoBehaviour
 		else if (roomcount == 8)
 		{
 			Enemys [8].SetActive (true);
-			foreach (GameObject af in Enemy9group) {
-				af.SetActive (false);
+			foreach (GameObject g in Enemy9group) {
+				g.SetActive (false);
 			}
 			Enemy9group [rumbleno].SetActive (true);
 			roomcount = 9;
@@ -165,8 +165,8 @@ public class TestScript : MonoBehaviour
 		}
 		else if (roomcount == 9)
 		{Enemys [9].SetActive (true);
-			foreach (GameObject aff in Enemy10group) {
-				aff.SetActive (false);
+			foreach (GameObject g in Enemy10group) {
+				g.SetActive (false);
 			}
 			Enemy10group [rumbleno].SetActive (true);
 

@@ -110,9 +110,9 @@ public class shirtshow : MonoBehaviour {
 		}
 		tatoosDisplay[TatooScript.Tatooselect ].SetActive(true);
 		
-		foreach(GameObject taytoobuyselect in tatoobuyselect)
+		foreach(GameObject tatoobuy in tatoobuyselect)
 		{
-			taytoobuyselect.SetActive(false);
+			tatoobuy.SetActive(false);
 		}
 		tatoobuyselect[TatooScript.Tatooselect].SetActive(true);
 
@@ -144,15 +144,15 @@ public class shirtshow : MonoBehaviour {
 
 	void hairselection()
 	{
-		foreach(GameObject tatoo in hairstyleDisplay)
+		foreach(GameObject hairdisplay in hairstyleDisplay)
 		{
 
-			tatoo.SetActive(false);
+			hairdisplay.SetActive(false);
 		}
-				foreach(GameObject tatoos in hairstyle)
+				foreach(GameObject hair in hairstyle)
 		{
 
-			tatoos.SetActive(false);
+			hair.SetActive(false);
 		}
 hairstyle[hairstyleScript.hairstyleselect].SetActive(true);
 			hairstyleDisplay[hairstyleScript.hairstyleselect ].SetActive(true);
