@@ -12,9 +12,7 @@ public class RefreeAI : MonoBehaviour
 	Animator anim;
 	 public bool  dead;
 	public bool gettingHit;
-	/// <summary>
-	/// / customizable variables
-	/// </summary>
+	// customizable variables
 
 	public float deadZone = 5f;
 	public float turnSpeed = 3f;
@@ -24,9 +22,7 @@ public class RefreeAI : MonoBehaviour
 	public float counterAttackWindow = 4f;
 	public float distanceThreshold = 3f;
 	public float evadeTime = 5f;
-	/// <summary>
-	/// / codeStuff
-	/// </summary>
+	// code stuff
 	private NavMeshAgent agent;
 	public bool attackingplayer;
 	public Transform targetEnemy;
