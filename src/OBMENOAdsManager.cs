@@ -153,39 +153,39 @@ public class OBMENOAdsManager : OBMENOReadXML
 
     public void ShowPopupAd()
     {
-        OBMENOPopupAd f = FindObjectOfType<OBMENOPopupAd>();
-        if (f)
+        OBMENOPopupAd popup = FindObjectOfType<OBMENOPopupAd>();
+        if (popup)
         {
-            Renderer[] r = f.GetComponentsInChildren<Renderer>();
-            foreach (Renderer r1 in r)
+            Renderer[] renderers = popup.GetComponentsInChildren<Renderer>();
+            foreach (Renderer iconRenderer in renderers)
             {
-                r1.enabled = true;
+                iconRenderer.enabled = true;
             }
-            BoxCollider[] v = f.GetComponentsInChildren<BoxCollider>();
-            foreach (BoxCollider v1 in v)
+            BoxCollider[] colliders = popup.GetComponentsInChildren<BoxCollider>();
+            foreach (BoxCollider iconCollider in colliders)
             {
-                v1.enabled = true;
+                iconCollider.enabled = true;
             }
         }
     }
 
     public void HidePopupAd()
     {
-        OBMENOPopupAd f = FindObjectOfType<OBMENOPopupAd>();
-        if (f)
+        OBMENOPopupAd popup = FindObjectOfType<OBMENOPopupAd>();
+        if (popup)
         {
-            Renderer[] r = f.GetComponentsInChildren<Renderer>();
-            foreach (Renderer r1 in r)
+            Renderer[] renderers = popup.GetComponentsInChildren<Renderer>();
+            foreach (Renderer iconRenderer in renderers)
             {
                 // The root renderer stays on. ShowPopupAd turns every renderer back on, including
                 // the root's.
-                if (r1.gameObject != f.gameObject)
-                    r1.enabled = false;
+                if (iconRenderer.gameObject != popup.gameObject)
+                    iconRenderer.enabled = false;
             }
-            BoxCollider[] v = f.GetComponentsInChildren<BoxCollider>();
-            foreach (BoxCollider v1 in v)
+            BoxCollider[] colliders = popup.GetComponentsInChildren<BoxCollider>();
+            foreach (BoxCollider iconCollider in colliders)
             {
-                v1.enabled = false;
+                iconCollider.enabled = false;
             }
         }        
     }    

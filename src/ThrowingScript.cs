@@ -13,11 +13,11 @@ public class ThrowingScript : MonoBehaviour
 	public void ActionPerform(int hero,int enmy)
 	{
 		// Everything is hidden first so only the chosen pair is active and plays "PlayAnim".
-		foreach (GameObject d in player) {
-			d.SetActive (false);
+		foreach (GameObject g in player) {
+			g.SetActive (false);
 		}
-		foreach (GameObject a in enemy) {
-			a.SetActive (false);
+		foreach (GameObject g in enemy) {
+			g.SetActive (false);
 		}
 		player[hero].SetActive(true);
 		enemy[enmy].SetActive(true);
